@@ -55,6 +55,13 @@ namespace JalvoDex
         [XmlAttribute("Y")]
         public int Y;
     }
+    /// <summary>
+    /// 文本图层: read from templates and not drawn; no file reads a member of it.
+    /// </summary>
+    [XmlRoot("TextLayer")]
+    public class TextLayerConfig
+    {
+    }
     [XmlRoot("LineLayer")]
     public class LineLayerConfig
     {

@@ -1,0 +1,12 @@
+namespace JalvoDex
+{
+    /// <summary>
+    /// 图层类型
+    /// </summary>
+    public enum LayerType
+    {
+        Paper,
+        Image,
+        BarCode
+    }
+}
