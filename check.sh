@@ -19,6 +19,6 @@ as_postgres() { su postgres -c "psql -v ON_ERROR_STOP=1 -tAc \"$1\""; }
     as_postgres "CREATE ROLE jalvodex LOGIN PASSWORD 'jalvodex'"
 [ "$(as_postgres "SELECT 1 FROM pg_database WHERE datname = 'jalvodex'")" = 1 ] ||
     as_postgres "CREATE DATABASE jalvodex OWNER jalvodex"
-PGPASSWORD=jalvodex psql -q -v ON_ERROR_STOP=1 -h localhost -U jalvodex -d jalvodex -f src/schema.sql
+PGPASSWORD=jalvodex PGOPTIONS=--client-min-messages=warning psql -q -v ON_ERROR_STOP=1 -h localhost -U jalvodex -d jalvodex -f src/schema.sql
 
 xvfb-run -a dotnet test tests/JalvoDex.Tests
