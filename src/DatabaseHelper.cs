@@ -30,9 +30,9 @@ namespace JalvoDex
                     var product = new ProductEntity();
                     for (int i = 1; i <= 20; i++)
                     {
-                        int column = reader.GetOrdinal("var" + i.ToString("00"));
-                        typeof(ProductEntity).GetProperty("Var" + i.ToString("00"))
-                            .SetValue(product, reader.IsDBNull(column) ? null : reader.GetString(column));
+                        string name = "Var" + i.ToString("00");
+                        int column = reader.GetOrdinal(name);
+                        typeof(ProductEntity).GetProperty(name).SetValue(product, reader.IsDBNull(column) ? null : reader.GetString(column));
                     }
                     return product;
                 }
