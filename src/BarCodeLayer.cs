@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -75,12 +76,19 @@ namespace JalvoDex
             wr.Options = options;
             wr.Renderer = new BitmapRenderer();
             // ZXing throws when Content cannot be encoded, e.g. empty text or Code 128 with
-            // characters outside its set; the exception leaves OnPaint.
-            var barcodeBitmap = wr.Write(Content);
-
-            // Scaled into the layer size, since ZXing may return a larger bitmap when the content
-            // needs more modules than Width allows.
-            e.Graphics.DrawImage(barcodeBitmap, 0, 0, Width, Height);
+            // characters outside its set; such a layer stays blank.
+            try
+            {
+                using (var barcodeBitmap = wr.Write(Content))
+                {
+                    // Scaled into the layer size, since ZXing may return a larger bitmap when the content
+                    // needs more modules than Width allows.
+                    e.Graphics.DrawImage(barcodeBitmap, 0, 0, Width, Height);
+                }
+            }
+            catch (ArgumentException)
+            {
+            }
         }
     }
 }

@@ -30,13 +30,15 @@ namespace JalvoDex
         /// <returns>像素</returns>
         public static double MillimeterToPixel(IntPtr handle, int length, int direct)
         {
-            Graphics gh = Graphics.FromHwnd(handle);
-            float dpix = gh.DpiX;
-            if (direct == 2)
+            using (Graphics gh = Graphics.FromHwnd(handle))
             {
-                dpix = gh.DpiY;
+                float dpix = gh.DpiX;
+                if (direct == 2)
+                {
+                    dpix = gh.DpiY;
+                }
+                return (dpix / millimererTopixel) * length;
             }
-            return (dpix / millimererTopixel) * length;
         }
 
 		/// <summary>

@@ -61,6 +61,9 @@ namespace JalvoDex.Tests
             Result qr = reader.Decode(Draw(new BarCodeLayer("{Var01}", 120, 120, 1, false)));
             Assert.Equal(BarcodeFormat.QR_CODE, qr.BarcodeFormat);
             Assert.Equal("P-0001", qr.Text);
+            // A product without the value leaves nothing to encode: the layer stays blank.
+            DatabaseHelper.productEntity = new ProductEntity();
+            Assert.Null(Record.Exception(() => Draw(new BarCodeLayer("{Var01}", 120, 120, 1, false))));
             DatabaseHelper.productEntity = null;
             Result code128 = reader.Decode(Draw(new BarCodeLayer("{Var02}", 240, 60, 2, true)));
             Assert.Equal(BarcodeFormat.CODE_128, code128.BarcodeFormat);
