@@ -20,7 +20,7 @@ namespace JalvoDex
         /// <summary>
         /// Millimetres per inch; DPI divided by this gives pixels per millimetre.
         /// </summary>
-        private const double millimererTopixel = 25.4;
+        private const double millimetersPerInch = 25.4;
 
         /// <summary>
         /// 毫米(长度)转像素
@@ -37,7 +37,7 @@ namespace JalvoDex
                 {
                     dpix = gh.DpiY;
                 }
-                return (dpix / millimererTopixel) * length;
+                return (dpix / millimetersPerInch) * length;
             }
         }
 
