@@ -32,12 +32,12 @@ namespace JalvoDex
         {
             using (Graphics gh = Graphics.FromHwnd(handle))
             {
-                float dpix = gh.DpiX;
+                float dpi = gh.DpiX;
                 if (direct == 2)
                 {
-                    dpix = gh.DpiY;
+                    dpi = gh.DpiY;
                 }
-                return (dpix / millimetersPerInch) * length;
+                return (dpi / millimetersPerInch) * length;
             }
         }
 
@@ -50,8 +50,8 @@ namespace JalvoDex
 		{
 			// In .NET, \w matches Unicode letters, so the Chinese date and time tokens are caught
 			// here too.
-			Regex translateMather = new Regex(@"\{\w+\}");
-			if (!translateMather.IsMatch(source))
+			Regex translateMatcher = new Regex(@"\{\w+\}");
+			if (!translateMatcher.IsMatch(source))
 			{
 				return source;
 			}
@@ -80,7 +80,7 @@ namespace JalvoDex
 				string Var20 = "";
 				// Replace swaps every occurrence of a token, so a repeated token is handled at its
 				// first match and later matches find nothing left.
-				foreach (Match m in translateMather.Matches(source))
+				foreach (Match m in translateMatcher.Matches(source))
 				{
 					switch (m.Value)
 					{
